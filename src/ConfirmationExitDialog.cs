@@ -1,0 +1,56 @@
+using UnityEngine;
+
+public class ConfirmationExitDialog{
+	public delegate void OnClickEvent();
+	public event OnClickEvent Exit_Button_Yes_OnClick;
+	public event OnClickEvent Exit_Button_No_OnClick;
+	
+	GUISkin button_yes, button_no;
+	Texture2D dialog;
+	
+	public bool isShown;
+	
+	Rect rect;
+	
+	public ConfirmationExitDialog(){
+		dialog = (Texture2D)Resources.Load("Dialogs/Dialog_Exit", typeof(Texture2D));
+		
+		button_yes = (GUISkin)Resources.Load("GUISkins/Game Play/Button_Yes", typeof(GUISkin));
+		button_no = (GUISkin)Resources.Load("GUISkins/Game Play/Button_No", typeof(GUISkin));
+		
+		rect = new Rect(Screen.width/2 - Utils.getX(dialog.width)/2, Screen.height/2 - Utils.getY(dialog.height)/2, Utils.getX(dialog.width), Utils.getY(dialog.height));
+	}
+	
+	/// <summary>
+	/// Goes straight to scene 0 and never sets isShown, so the confirmation buttons are not drawn
+	/// through this path.
+	/// </summary>
+	public void Show(){
+		Application.LoadLevel(0);
+	}
+	
+	public void Hide(){
+		isShown = false;
+	}
+	
+	public void OnGUI(){		
+		// A lower depth draws on top, which keeps this dialog above other GUI at depth 1 or more.
+		GUI.depth = 1;
+		
+		if(isShown){
+			GUI.DrawTexture(rect, dialog);
+			
+			GUI.skin = button_yes;
+			if(GUI.Button(new Rect(Utils.getX(335),Utils.getY(200), Utils.getX(button_yes.button.active.background.width), Utils.getY(button_yes.button.active.background.height+8)),"")){
+				Exit_Button_Yes_OnClick();
+			}
+			
+			GUI.skin = button_no;
+			// Sized from the Yes skin, so both buttons stay the same size even when the No art
+			// differs.
+			if(GUI.Button(new Rect(Utils.getX(335),Utils.getY(250), Utils.getX(button_yes.button.active.background.width), Utils.getY(button_yes.button.active.background.height+8)),"")){
+				Exit_Button_No_OnClick();
+			}
+		}
+	}
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+public class warning : MonoBehaviour
+{
+	public warning()
+	{
+	}
+	// Use this for initialization
+	private void Start()
+	{
+	}
+	
+	/// <summary>
+	/// Deactivating the object also hides all of its children.
+	/// </summary>
+	public void deactivate()
+	{
+		gameObject.SetActive(false);
+	}
+	
+}
