@@ -21,12 +21,8 @@ public class ConfirmationExitDialog{
 		rect = new Rect(Screen.width/2 - Utils.getX(dialog.width)/2, Screen.height/2 - Utils.getY(dialog.height)/2, Utils.getX(dialog.width), Utils.getY(dialog.height));
 	}
 	
-	/// <summary>
-	/// Goes straight to scene 0 and never sets isShown, so the confirmation buttons are not drawn
-	/// through this path.
-	/// </summary>
 	public void Show(){
-		Application.LoadLevel(0);
+		isShown = true;
 	}
 	
 	public void Hide(){

@@ -21,12 +21,8 @@ public class ConfirmationRestartDialog  {
 		rect = new Rect(Screen.width/2 - Utils.getX(dialog.width)/2, Screen.height/2 - Utils.getY(dialog.height)/2, Utils.getX(dialog.width), Utils.getY(dialog.height));
 	}
 	
-	/// <summary>
-	/// Reloads the current scene at once and never sets isShown, so the Yes/No confirmation is not
-	/// drawn through this path.
-	/// </summary>
 	public void Show(){
-		Application.LoadLevel(Application.loadedLevel);
+		isShown = true;
 	}
 	
 	public void Hide(){

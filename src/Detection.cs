@@ -63,8 +63,7 @@ public class Detection : MonoBehaviour {
 					{
 						if(Vector3.Dot(transform.right.normalized,Passengers[i].gameObject.transform.right.normalized)>=0.9f)
 						{
-							// Only remembers the index here; startDetection is never set in this
-							// class, so the bar has to be started from elsewhere.
+							startDetection = true;
 							temp = i;
 						}
 					}

@@ -54,9 +54,10 @@ public class GameOverDialog {
 		
 		else if(crash == 1){
 			if(Application.loadedLevelName.ToString()=="Level1" || Application.loadedLevelName.ToString()=="Level2" || Application.loadedLevelName.ToString()=="Level3" || Application.loadedLevelName.ToString()=="Level4" || Application.loadedLevelName.ToString()=="Level5" || Application.loadedLevelName.ToString()=="Level6" || Application.loadedLevelName.ToString()=="Level7" || Application.loadedLevelName.ToString()=="Level8" || Application.loadedLevelName.ToString()=="Level9" || Application.loadedLevelName.ToString()=="Level10"){
-				// Levels sit at scene index OpenLevels + 2 onward, so for example Level3 at index
-				// 4 raises OpenLevels only while it is below 2, and replays never unlock twice.
-				if(PlayerPrefs.GetInt("OpenLevels")<Application.loadedLevel-2)
+				// Level buttons sit at scene index button + 2, so for example Level3 at index 4
+				// raises OpenLevels only while it is below 3, which opens Level4, and replays never
+				// unlock twice.
+				if(PlayerPrefs.GetInt("OpenLevels")<Application.loadedLevel-1)
 				{
 					PlayerPrefs.SetInt("OpenLevels",PlayerPrefs.GetInt("OpenLevels")+1);
 				}

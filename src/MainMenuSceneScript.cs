@@ -93,6 +93,9 @@ public class MainMenuSceneScript : MonoBehaviour {
         MoPubAds.showBanner();
         this.soundButtonSprite2 = Resources.Load<Sprite>("Main Menu/sound2");
         this.soundButtonSprite1 = Resources.Load<Sprite>("Main Menu/sound1");
+        rateusDialog = new RateUsDialog();
+        rateusDialog.RateUs_Button_Sure_OnClick += new RateUsDialog.OnClickEvent(RateUs_Button_Sure_OnClick);
+        rateusDialog.RateUs_Button_Later_OnClick += new RateUsDialog.OnClickEvent(RateUs_Button_Later_OnClick);
 
         if (PlayerPrefs.GetInt("steering") == 0)
         {
@@ -269,7 +272,7 @@ public class MainMenuSceneScript : MonoBehaviour {
 
     }
     /// <summary>
-    /// Draws the rate-us dialog only while it is shown. A null dialog draws nothing.
+    /// Draws the rate-us dialog only while it is shown.
     /// </summary>
     void OnGUI()
     {

@@ -1,0 +1,7 @@
+public class UnlockCarDialog {
+	public bool isShown;
+
+	public void Hide(){
+		isShown = false;
+	}
+}
