@@ -17,7 +17,7 @@ public class PlayTests : LevelPlay
 		Assert.True(taxi.transform.position.z > 9);
 		Run(2);
 		Transform pivot = taxi.transform.FindChild("Mainpivot");
-		Assert.True(Vector3.Distance(play.transform.position, pivot.position + new Vector3(0, 5, -10)) < 1);
+		Assert.True((play.transform.position - pivot.position - new Vector3(0, 5, -10)).magnitude < 1);
 		Assert.True(Vector3.Dot(play.transform.forward, (pivot.position - play.transform.position).normalized) > 0.99f);
 		Assert.Equal(3, timer.GetElapsedTime());
 		Run(96.5f);
@@ -39,8 +39,9 @@ public class PlayTests : LevelPlay
 	}
 
 	[Fact]
-	public void PauseFreezesTimerAndCarAndResumeFreesThem()
+	public void PauseFreezesTimerCarAndWheelAndResumeFreesThem()
 	{
+		Host.SetPlatform(RuntimePlatform.OSXEditor);
 		StartLevel();
 		Run(3);
 		TapGui(730, 20);
@@ -50,8 +51,11 @@ public class PlayTests : LevelPlay
 		Assert.False(timer.enabled);
 		Assert.False(play.mapCamera.GetComponent<Camera>().enabled);
 		Host.SetAxis("Vertical", 1);
+		Host.SetAxis("Horizontal", 1);
 		Run(20);
 		Assert.Equal(0, taxi.transform.position.z);
+		Assert.Equal(0, car.steer);
+		Host.SetAxis("Horizontal", 0);
 		TapResume();
 		Assert.False(play.pausedalog.activeSelf);
 		Assert.False(GamePlayScript.isGamePaused || timer.isPaused);
@@ -210,7 +214,7 @@ public class PlayTests : LevelPlay
 		car.steer = 1;
 		Host.SetAxis("Vertical", 1);
 		Run(1.5f);
-		Assert.Equal(90, Vector3.Dot(taxi.transform.forward, Vector3.right) * 90, 0);
+		Assert.Equal(1, Vector3.Dot(taxi.transform.forward, Vector3.right), 2);
 	}
 
 	[Fact]

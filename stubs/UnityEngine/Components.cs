@@ -15,21 +15,12 @@ namespace UnityEngine
 			get { return Host.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<Camera>()).Where(c => c.enabled).ToArray(); }
 		}
 
-		float UnitsPerPixel { get { return 2 * orthographicSize / Screen.height; } }
-
 		// Screen pixels map onto the camera's right/up plane; the ray runs along its forward.
 		public Ray ScreenPointToRay(Vector3 p)
 		{
-			float k = UnitsPerPixel;
+			float k = 2 * orthographicSize / Screen.height;
 			Vector3 origin = transform.position + transform.right * ((p.x - Screen.width / 2f) * k) + transform.up * ((p.y - Screen.height / 2f) * k);
 			return new Ray(origin, transform.forward);
-		}
-
-		public Vector3 WorldToScreenPoint(Vector3 p)
-		{
-			Vector3 d = p - transform.position;
-			float k = UnitsPerPixel;
-			return new Vector3(Screen.width / 2f + Vector3.Dot(d, transform.right) / k, Screen.height / 2f + Vector3.Dot(d, transform.up) / k, Vector3.Dot(d, transform.forward));
 		}
 	}
 
