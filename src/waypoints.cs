@@ -132,6 +132,11 @@ public class waypoints : MonoBehaviour
 			{
 				i.Rotate(3.05f, 0f, 0f);
 			}
+			// The way is clear, so the brakes set for an obstacle are released.
+			foreach (var w in wheelCollders)
+			{
+				w.GetComponent<WheelCollider>().brakeTorque = 0f;
+			}
 		}
 		else
 		{
@@ -167,7 +172,7 @@ public class waypoints : MonoBehaviour
 	private void OnCollisionEnter(Collision col)
 	{
 		Debug.Log(col.collider.name);
-		if (col.collider.tag == "Cars")
+		if (col.collider.tag == "Cars" && moveCar)
 		{
 			
 			Debug.Log("gameover");
@@ -197,7 +202,8 @@ public class waypoints : MonoBehaviour
 				PlayerPrefs.Save();
 			}
 			move(false);
-			// Clearing moveCar stops Update from steering or braking this car again.
+			// Clearing moveCar stops Update from steering or braking this car again, and a later contact
+			// from catching it again.
 			moveCar = false;
 		}
 		Debug.Log(col.collider.name);

@@ -89,6 +89,10 @@ public class TrafficTests : Play
 		Assert.True(thief.man1.animation.isPlaying && thief.man2.animation.isPlaying);
 		Assert.Equal(25, PlayerPrefs.GetInt("rupees"));
 		Assert.True(thief.copCar.rigidbody.isKinematic);
+		thief.fire.SetActive(false);
+		thief.SendMessage("OnCollisionEnter", new Collision(thief.copCar.GetComponent<BoxCollider>()));
+		Assert.Equal(25, PlayerPrefs.GetInt("rupees"));
+		Assert.False(thief.fire.activeSelf);
 		Run(1.1f);
 		Assert.False(thief.man1.animation.isPlaying || thief.man2.animation.isPlaying);
 		Assert.True(thief.copCar.rigidbody.isKinematic);
