@@ -316,7 +316,10 @@ public class GamePlayScript : MonoBehaviour
 			loading.SetActive(true);
 			gameOverDialog.Hide ();
 			
-			gameTimer.Pause ();
+			if(PlayerPrefs.GetInt("MaxEarning")!=2)
+			{
+				gameTimer.Pause ();
+			}
 			StopGameObjects (false);
 			Application.LoadLevel (Application.loadedLevel);
 		} else {
@@ -338,7 +341,7 @@ public class GamePlayScript : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Declining the restart loads scene 1 and does not return to the paused game.
+	/// Declining the restart returns to the paused game and its pause panel.
 	/// </summary>
 	void Restart_Button_No_OnClick()
 	{
@@ -348,7 +351,6 @@ public class GamePlayScript : MonoBehaviour
 		dialoguecheck=true;
 		
 		pausedalog.SetActive(true);
-		Application.LoadLevel(1);
 	}
 	
 
@@ -442,12 +444,12 @@ public class GamePlayScript : MonoBehaviour
 		Pausebtn.SetActive(false);
 
 		mapCamera.GetComponent<Camera>().enabled=false;
-		// Disabling the clone stops its OnGUI. This stops the timeout check in Toggle from firing
-		// while paused.
-		GameObject.Find("GameTimer(Clone)").GetComponent<GameTimer>().enabled=false;
 
 		if(PlayerPrefs.GetInt("MaxEarning")!=2)
 		{
+			// Disabling the clone stops its OnGUI. This stops the timeout check in Toggle from firing
+			// while paused.
+			GameObject.Find("GameTimer(Clone)").GetComponent<GameTimer>().enabled=false;
 			gameTimer.Pause();
 
 		}
@@ -459,11 +461,11 @@ public class GamePlayScript : MonoBehaviour
 		Pausebtn.SetActive(true);
 
 		mapCamera.GetComponent<Camera>().enabled=true;
-		GameObject.Find("GameTimer(Clone)").GetComponent<GameTimer>().enabled=true;
 		MoPubAds.hideBanner();
 
 		if(PlayerPrefs.GetInt("MaxEarning")!=2)
 			{
+				GameObject.Find("GameTimer(Clone)").GetComponent<GameTimer>().enabled=true;
 				gameTimer.Resume();
 
 			  }
@@ -514,9 +516,8 @@ public class GamePlayScript : MonoBehaviour
 		else
 
 		{
-			// Without a timer, the time is read from Time.time, which counts since app start, not
-			// since the level loaded.
-			sec = (int)Time.time;
+			// Without a timer, the time is read as the time since the level loaded.
+			sec = (int)Time.timeSinceLevelLoad;
 		}
 		
 		// Stores the time both as text and as minutes and seconds. For example, 135 s is stored as
@@ -552,7 +553,10 @@ public class GamePlayScript : MonoBehaviour
 			isCrashed=true;
 			isGameOver=true;
 			
-			gameTimer.Pause();
+			if(PlayerPrefs.GetInt("MaxEarning")!=2)
+			{
+				gameTimer.Pause();
+			}
 			audio.PlayOneShot(sound_fail);
 			
 			StopGameObjects(true);

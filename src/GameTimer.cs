@@ -31,10 +31,9 @@ public class GameTimer
 	
 	public GUISkin TimerShow;
 	/// <summary>
-	/// Loads resources in a constructor, which works here only because GameTimer is created through
-	/// AddComponent.
+	/// Loads resources in Awake, since the engine allows no loading in a constructor.
 	/// </summary>
-	public GameTimer() 
+	void Awake() 
 	{
 		texture_gameplay_timebar_clock=(Texture2D)Resources.Load("GamePlay/timebar_clock", typeof(Texture2D));
 		texture_gameplay_timebar=(Texture2D)Resources.Load("GamePlay/timebar", typeof(Texture2D));
@@ -160,7 +159,7 @@ public class GameTimer
 	public void Decrement(float t)
 	{
 		start-=t;
-		if(start<0)
+		if(start>Time.timeSinceLevelLoad)
 		{
 			reset();
 		}

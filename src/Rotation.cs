@@ -159,7 +159,7 @@ public class Rotation : MonoBehaviour {
 	
 	
 	private void OnDrag(Vector2 touch) {
-		angle2 = GetAngleOfLineBetweenTwoPoints (new Vector2 (stx+steeringRect.width/2, Screen.height - sty-steeringRect.height/2  ), p1);
+		angle2 = GetAngleOfLineBetweenTwoPoints (new Vector2 (stx+steeringRect.width/2, Screen.height - sty-steeringRect.height/2  ), touch);
 	// Clamp to ±270 before this step is added. OnGUI clamps again before drawing.
 	if (total > 270) {
 					total = 270;

@@ -60,7 +60,7 @@ public class Timer : MonoBehaviour {
 	public void Decrement(float t) 
 	{
 		start -= t;
-		if (start < 0)
+		if (start > Time.timeSinceLevelLoad)
 			reset();
 	}
 	public int GetElapsedTime() 

@@ -96,13 +96,17 @@ public class PlayTests : LevelPlay
 	}
 
 	[Fact]
-	public void RestartNoLoadsLevelSelection()
+	public void RestartNoReturnsToThePausedRun()
 	{
 		StartLevel();
 		TapPauseSprite();
 		Tap(550, 120);
 		TapGui(400, 270);
-		Assert.Equal("LevelSelection", Application.loadedLevelName);
+		Host.Frame();
+		Assert.Same(taxi, GameObject.Find("taxi1"));
+		Assert.True(play.pausedalog.activeSelf && GamePlayScript.isGamePaused && timer.isPaused);
+		TapResume();
+		Assert.False(GamePlayScript.isGamePaused || timer.isPaused);
 	}
 
 	[Fact]
@@ -167,6 +171,23 @@ public class PlayTests : LevelPlay
 		Run(100.1f);
 		TapGui(400, 230);
 		Assert.Equal("MainMenu", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void TimerlessModePausesResumesEndsAndRestarts()
+	{
+		PlayerPrefs.SetInt("MaxEarning", 2);
+		Load(2);
+		play = GameObject.Find("Main Camera").GetComponent<GamePlayScript>();
+		taxi = GameObject.Find("taxi1");
+		TapPauseSprite();
+		Assert.True(GamePlayScript.isGamePaused && play.pausedalog.activeSelf);
+		TapResume();
+		Assert.False(GamePlayScript.isGamePaused);
+		play.SendMessage("SetGameOverWithCrash", 2);
+		Assert.True(GamePlayScript.isGameOver && GamePlayScript.isCrashed);
+		TapGui(400, 280);
+		Assert.NotSame(taxi, GameObject.Find("taxi1"));
 	}
 
 	[Fact]

@@ -27,7 +27,7 @@ public class TimerTests : Play
 	}
 
 	[Fact]
-	public void TimerIncrementAndDecrementResetPastTheirBounds()
+	public void TimerIncrementResetsPastNowAndDecrementAddsToElapsed()
 	{
 		Timer timer = new GameObject("timer").AddComponent<Timer>();
 		Host.Frame();
@@ -40,7 +40,7 @@ public class TimerTests : Play
 		timer.Decrement(1);
 		Assert.Equal(5, timer.GetElapsedTime());
 		timer.Decrement(100);
-		Assert.Equal(0, timer.GetElapsedTime());
+		Assert.Equal(105, timer.GetElapsedTime());
 	}
 
 	[Fact]
@@ -64,6 +64,6 @@ public class TimerTests : Play
 		Assert.Equal(0, timer.GetElapsedTime());
 		Run(3);
 		timer.Decrement(50);
-		Assert.Equal(0, timer.GetElapsedTime());
+		Assert.Equal(53, timer.GetElapsedTime());
 	}
 }
