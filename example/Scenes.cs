@@ -53,6 +53,7 @@ public static class Scenes
 	{
 		Camera cam = MakeCamera("Main Camera", new Vector3(0, 0, -10));
 		cam.tag = "MainCamera";
+		cam.gameObject.AddComponent<AudioSource>();
 		MainMenuSceneScript menu = cam.gameObject.AddComponent<MainMenuSceneScript>();
 		cam.gameObject.AddComponent<Mybutton>();
 		menu.skin_mainmenu_music = new GUISkin();

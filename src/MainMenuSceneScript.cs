@@ -123,8 +123,8 @@ public class MainMenuSceneScript : MonoBehaviour {
         // off.
         if (PlayerPrefs.GetInt("music", 1) == 1)
         {
-            skin_mainmenu_music.button.normal.background = (Texture2D)Resources.Load(" MainMenu/sound1", typeof(Texture2D));
-            skin_mainmenu_music.button.active.background = (Texture2D)Resources.Load(" MainMenu/sound1", typeof(Texture2D));
+            skin_mainmenu_music.button.normal.background = (Texture2D)Resources.Load("Main Menu/sound1", typeof(Texture2D));
+            skin_mainmenu_music.button.active.background = (Texture2D)Resources.Load("Main Menu/sound1", typeof(Texture2D));
         }
         else
         {
@@ -139,8 +139,8 @@ public class MainMenuSceneScript : MonoBehaviour {
         }
         else
         {
-            skin_mainmenu_sound.button.normal.background = (Texture2D)Resources.Load(" MainMenu/sound1", typeof(Texture2D));
-            skin_mainmenu_sound.button.active.background = (Texture2D)Resources.Load(" MainMenu/sound1", typeof(Texture2D));
+            skin_mainmenu_sound.button.normal.background = (Texture2D)Resources.Load("Main Menu/sound1", typeof(Texture2D));
+            skin_mainmenu_sound.button.active.background = (Texture2D)Resources.Load("Main Menu/sound1", typeof(Texture2D));
         }
 
         PlayerPrefs.SetInt("ads", 1);
@@ -231,12 +231,12 @@ public class MainMenuSceneScript : MonoBehaviour {
 				// sprite is shown.
 				if (hit.collider.gameObject == soundButton) {
 					if (!soundStopped) {
-						audio.clip = null;
+						mainmenuSource.clip = null;
 						soundStopped = true;
 						soundButton.GetComponent<SpriteRenderer>().sprite = soundButtonSprite2;
 					} else {
-						audio.clip = Menubackground;
-						audio.Play ();
+						mainmenuSource.clip = Menubackground;
+						mainmenuSource.Play ();
 						soundStopped = false;
 						soundButton.GetComponent<SpriteRenderer>().sprite = soundButtonSprite1;
 					}

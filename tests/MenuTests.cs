@@ -28,15 +28,15 @@ public class MenuTests : Play
 	public void SoundButtonMutesAndRestoresTheMusic()
 	{
 		Run(5.5f);
-		Assert.True(menu.audio.isPlaying);
+		Assert.True(menu.mainmenuSource.isPlaying);
 		SpriteRenderer sprite = menu.soundButton.GetComponent<SpriteRenderer>();
 		Tap(60, 420);
-		Assert.Null(menu.audio.clip);
-		Assert.False(menu.audio.isPlaying);
+		Assert.False(menu.mainmenuSource.isPlaying);
 		Assert.Equal("sound2", sprite.sprite.name);
 		Tap(60, 420);
-		Assert.Same(menu.Menubackground, menu.audio.clip);
-		Assert.True(menu.audio.isPlaying);
+		Assert.Same(menu.Menubackground, menu.mainmenuSource.clip);
+		Assert.True(menu.mainmenuSource.isPlaying);
+		Assert.False(menu.audio.isPlaying);
 		Assert.Equal("sound1", sprite.sprite.name);
 	}
 
