@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs L1 and L2 through the example's LevelSelection scene.
+// Level selection through the example's LevelSelection scene.
 public class LevelSelectionTests : Play
 {
 	static GameObject[] Levels() { return GameObject.Find("Main Camera").GetComponent<LevelSelectionSceneScript>().levels; }

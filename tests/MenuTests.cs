@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs M1-M6 through the example's MainMenu scene.
+// The main menu through the example's MainMenu scene.
 public class MenuTests : Play
 {
 	MainMenuSceneScript menu;

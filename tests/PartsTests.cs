@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs P2-P6: the small parts on objects built as a level holds them.
+// The small parts on objects built as a level holds them.
 public class PartsTests : Play
 {
 	[Fact]

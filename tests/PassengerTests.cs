@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs G9 and G10: the taxi is driven by its own input to the passengers and their stops.
+// Pick-up and drop-off: the taxi is driven by its own input to the passengers and their stops.
 public class PassengerTests : LevelPlay
 {
 	[Fact]

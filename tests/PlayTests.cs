@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs G1-G8 and G11 through the example's level scene.
+// The play screen through the example's level scene.
 public class PlayTests : LevelPlay
 {
 	[Fact]

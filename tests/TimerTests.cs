@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// P1: GameTimer and Timer on components, advanced by frames.
+// GameTimer and Timer on components, advanced by frames.
 public class TimerTests : Play
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs T1-T3: an AI car on waypoints, catching the thief and the cut-scene.
+// Traffic: an AI car on waypoints, catching the thief and the cut-scene.
 public class TrafficTests : Play
 {
 	waypoints thief;
