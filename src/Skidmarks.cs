@@ -19,10 +19,6 @@ public class Skidmarks : MonoBehaviour
 	
 	private bool tostop;
 	
-	public Skidmarks()
-	{
-	}
-	
 	private void Start()
 	{
 		source = gameObject.AddComponent<AudioSource>();

@@ -11,10 +11,6 @@ public class Susupension : MonoBehaviour
 	
 	private Vector3 postion;
 	
-	public Susupension()
-	{
-	}
-	
 	private void Start()
 	{
 		Wheel = transform.GetComponent<WheelCollider>();

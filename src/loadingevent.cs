@@ -1,8 +1,6 @@
 using UnityEngine;
 public class loadingevent : MonoBehaviour
 {
-	public loadingevent(){
-	}
 	public void levelload()
 	{
 		// Loads the scene whose build index is saved under "levelno"; an unset key gives 0.

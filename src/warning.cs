@@ -1,9 +1,6 @@
 using UnityEngine;
 public class warning : MonoBehaviour
 {
-	public warning()
-	{
-	}
 	// Use this for initialization
 	private void Start()
 	{

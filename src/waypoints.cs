@@ -48,10 +48,6 @@ public class waypoints : MonoBehaviour
 	public GameObject policeStation;
 	
 	public GameObject AlertThiefArrestedDailogue;
-	
-	public waypoints()
-	{
-	}
 	// Use this for initialization
 	private void Start()
 	{
