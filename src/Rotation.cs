@@ -26,7 +26,7 @@ public class Rotation : MonoBehaviour {
 	float prevtotal;
 	bool isClockwise;
 	bool isPaused;
-	int Platform;
+	RuntimePlatform Platform;
 
 
 	RaycastHit hit, hit2;
@@ -48,9 +48,8 @@ public class Rotation : MonoBehaviour {
 		steeringRect = new Rect (stx,sty,Utils.getX(texture_steering.width+60),Utils.getX(texture_steering.height+60));
 		steeringRect2 = new Rect (0,sty-30,Utils.getX(texture_steering.width+60),Utils.getY(texture_steering.height+140));
 		
-		// Compared as a raw number below. 0 and 7 take the keyboard-and-mouse path, and every
-		// other value uses touches.
-		Platform = (int) Application.platform;
+		// The editors take the keyboard-and-mouse path, and every other platform uses touches.
+		Platform = Application.platform;
 	}
 	// Update is called once per frame
 
@@ -59,7 +58,7 @@ public class Rotation : MonoBehaviour {
 			int numTouches = Input.touchCount;
 			Ray ray = hcamera.ScreenPointToRay (Input.mousePosition);
 	
-			if (Platform == 0 || Platform == 7) {
+			if (Platform == RuntimePlatform.OSXEditor || Platform == RuntimePlatform.WindowsEditor) {
 				if(Input.GetAxis("Horizontal") > 0){
 					isMouseUp = false;
 					// The horizontal axis lies in -1..1, so a held key adds at most 8 degrees per
