@@ -59,7 +59,6 @@ public class Destination : MonoBehaviour {
 	float speed = 2.5f;
 	void Update () 
 	{
-		Vector3 forwad1 = transform.TransformDirection(Vector3.right);
 		Vector3 backwad1 = transform.TransformDirection(Vector3.left);
 		// Casts two units along the car's local left; a stop counts only when its name matches and
 		// its right axis is within about 25 degrees of the car's (dot of at least 0.9).

@@ -53,7 +53,6 @@ public class Detection : MonoBehaviour {
 		{
 			this.warning.SetActive(true);
 		}
-		Vector3 forwad1 = transform.TransformDirection(Vector3.right);
 		Vector3 backwad1 = transform.TransformDirection(Vector3.left);
 		if(!IsSeated && !GamePlayScript.isGamePaused){
 			if(Physics.Raycast(transform.position,backwad1,out hit,2)){

@@ -53,7 +53,7 @@ public class GameOverDialog {
 		}
 		
 		else if(crash == 1){
-			if(Application.loadedLevelName.ToString()=="Level1" || Application.loadedLevelName.ToString()=="Level2" || Application.loadedLevelName.ToString()=="Level3" || Application.loadedLevelName.ToString()=="Level4" || Application.loadedLevelName.ToString()=="Level5" || Application.loadedLevelName.ToString()=="Level6" || Application.loadedLevelName.ToString()=="Level7" || Application.loadedLevelName.ToString()=="Level8" || Application.loadedLevelName.ToString()=="Level9" || Application.loadedLevelName.ToString()=="Level10"){
+			if(Application.loadedLevelName=="Level1" || Application.loadedLevelName=="Level2" || Application.loadedLevelName=="Level3" || Application.loadedLevelName=="Level4" || Application.loadedLevelName=="Level5" || Application.loadedLevelName=="Level6" || Application.loadedLevelName=="Level7" || Application.loadedLevelName=="Level8" || Application.loadedLevelName=="Level9" || Application.loadedLevelName=="Level10"){
 				// Level buttons sit at scene index button + 2, so for example Level3 at index 4
 				// raises OpenLevels only while it is below 3, which opens Level4, and replays never
 				// unlock twice.

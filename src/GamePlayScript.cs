@@ -155,7 +155,6 @@ public class GamePlayScript : MonoBehaviour
 		levelName = (Texture2D)Resources.Load("Names/l"+(level-3), typeof(Texture2D));
 
 		// load active car
-		string car=PlayerPrefs.GetString("selected_car");
 		activeCar=PlayerPrefs.GetString("selected_car");
 		Screen.orientation=ScreenOrientation.LandscapeLeft;
 		PlayerPrefs.SetFloat("gametime",2000);
@@ -172,8 +171,7 @@ public class GamePlayScript : MonoBehaviour
 		GameObject[] cars=GameObject.FindGameObjectsWithTag("Cars");
 		for(int i=0;i<cars.Length;i++)
 		{	
-			GameObject fbj1=cars[i];
-			if(fbj1.name=="taxi1")
+			if(cars[i].name=="taxi1")
 			{
 				selectedCar=GameObject.Find("taxi1");
 			}
@@ -182,7 +180,7 @@ public class GamePlayScript : MonoBehaviour
 		// Throws if no object tagged "Cars" is named "taxi1", since selectedCar stays null.
 		selectedCar.SetActive(true);
 		rotate = selectedCar.GetComponent("Rotation")as Rotation;
-		SmoothFollow smoothFollowScript = (SmoothFollow)gameObject.GetComponent("SmoothFollow") as SmoothFollow;
+		smoothFollowScript = gameObject.GetComponent("SmoothFollow") as SmoothFollow;
 		smoothFollowScript.SetTarget(selectedCar.transform.FindChild("Mainpivot"));
 		
 		BackGroundMusic=gameObject.AddComponent<AudioSource>();
@@ -241,7 +239,7 @@ public class GamePlayScript : MonoBehaviour
 		
 
 		gameObject.AddComponent("SpritesheetAnimation");
-		lifebar=(SpritesheetAnimation)gameObject.GetComponent("SpritesheetAnimation") as SpritesheetAnimation;	
+		lifebar=gameObject.GetComponent("SpritesheetAnimation") as SpritesheetAnimation;	
 		lifebar.SetActive(false);
 
 		
@@ -603,9 +601,7 @@ public class GamePlayScript : MonoBehaviour
 
 
 		
-		Ray ray1  = hcamera.ScreenPointToRay(Input.mousePosition);
-		
-		if(Physics.Raycast(ray1,out hit))
+		if(Physics.Raycast(ray,out hit))
 		{
 			if(Input.GetMouseButtonDown(0) && hit.collider.gameObject == pause_sprite && isGameOver == false)
 			{
@@ -663,7 +659,7 @@ public class GamePlayScript : MonoBehaviour
 		// Shows the scene name for roughly the first 35 frames after launch.
 		if(Time.frameCount<35)
 		{
-			GUI.Label(new Rect(Screen.width/2, Screen.height/7, 400, 200), string.Empty+Application.loadedLevelName.ToString(),myS);
+			GUI.Label(new Rect(Screen.width/2, Screen.height/7, 400, 200), Application.loadedLevelName,myS);
 		}
 		if(gamegui)
 		{

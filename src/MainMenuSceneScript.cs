@@ -189,12 +189,12 @@ public class MainMenuSceneScript : MonoBehaviour {
                 Debug.Log("leader board");
 			}
 		}
-		Ray ray3 = Camera.main.ScreenPointToRay (Input.mousePosition);
+		Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 		RaycastHit hit;
 
 		// Driving-style overlay. Settings opens it and blocks other buttons. Steering stores 0 and
 		// tilt stores 1 under "steering", and both then close it.
-		if (Physics.Raycast (ray3, out hit)) {
+		if (Physics.Raycast (ray, out hit)) {
 			if (Input.GetMouseButtonDown (0)) {
                 if (hit.collider.gameObject == settings)
                 {
@@ -222,9 +222,7 @@ public class MainMenuSceneScript : MonoBehaviour {
 			}
 		}
 		
-				Ray ray2 = Camera.main.ScreenPointToRay (Input.mousePosition);
-				
-			if (Physics.Raycast (ray2, out hit)) {
+			if (Physics.Raycast (ray, out hit)) {
 					if (Input.GetMouseButtonDown (0)) {
 						
 				// soundStopped, not the audio source, decides which way the toggle goes and which
@@ -244,9 +242,7 @@ public class MainMenuSceneScript : MonoBehaviour {
 			}
 		}
 
-        Ray ray5 = Camera.main.ScreenPointToRay(Input.mousePosition);
-
-        if (Physics.Raycast(ray5, out hit))
+        if (Physics.Raycast(ray, out hit))
         {
             if (Input.GetMouseButtonDown(0))
             {
