@@ -106,8 +106,8 @@ public class Destination : MonoBehaviour {
 					Endingpoints[temp].transform.GetChild(1).animation.Play();
 					Endingpoints[temp].transform.GetChild(0).animation["walking animation"].speed = 3.8f;
 					Endingpoints[temp].transform.GetChild(1).animation["walking animation"].speed = 3.8f;
-					Endingpoints[temp].transform.GetChild(0).transform.Translate(0,0,00.8f * Time.deltaTime);
-					Endingpoints[temp].transform.GetChild(1).transform.Translate(0,0,00.2f * Time.deltaTime);
+					Endingpoints[temp].transform.GetChild(0).transform.Translate(0,0,0.8f * Time.deltaTime);
+					Endingpoints[temp].transform.GetChild(1).transform.Translate(0,0,0.2f * Time.deltaTime);
 					cam.GetComponent<GamePlayScript>().StopGameObjects(true);
 				}
 				else
@@ -158,8 +158,8 @@ public class Destination : MonoBehaviour {
 					Endingpoints[temp].transform.GetChild(1).animation.Play();
 					Endingpoints[temp].transform.GetChild(0).animation["walking animation"].speed = 3.5f;
 					Endingpoints[temp].transform.GetChild(1).animation["walking animation"].speed = 3.5f;
-					Endingpoints[temp].transform.GetChild(0).transform.Translate(0,0,00.8f * Time.deltaTime);
-					Endingpoints[temp].transform.GetChild(1).transform.Translate(0,0,01.2f * Time.deltaTime);
+					Endingpoints[temp].transform.GetChild(0).transform.Translate(0,0,0.8f * Time.deltaTime);
+					Endingpoints[temp].transform.GetChild(1).transform.Translate(0,0,1.2f * Time.deltaTime);
 					cam.GetComponent<GamePlayScript>().StopGameObjects(true);
 				}
 				else

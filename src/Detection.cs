@@ -85,7 +85,7 @@ public class Detection : MonoBehaviour {
 				Passengers[temp].transform.GetChild(1).animation.Play();
 				Passengers[temp].transform.GetChild(0).animation["walking animation"].speed = 3.8f;
 				Passengers[temp].transform.GetChild(1).animation["walking animation"].speed = 3.8f;
-				Passengers[temp].transform.GetChild(0).transform.Translate(0,0,00.8f * Time.deltaTime);
+				Passengers[temp].transform.GetChild(0).transform.Translate(0,0,0.8f * Time.deltaTime);
 				Passengers[temp].transform.GetChild(1).transform.Translate(0,0,1.1f * Time.deltaTime);
 				cam.GetComponent<GamePlayScript>().StopGameObjects(true);}
 			else

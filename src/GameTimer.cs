@@ -65,7 +65,7 @@ public class GameTimer
 		{
 			
 			
-			if(PlayerPrefs.GetInt("Mode")==1&PlayerPrefs.GetInt("MaxEarning")!=2)
+			if(PlayerPrefs.GetInt("Mode")==1 && PlayerPrefs.GetInt("MaxEarning")!=2)
 			{
 				
 				GUI.Label(new Rect(Utils.getX(90f), Utils.getY(70f),  Utils.getX(100f), Utils.getY(60f)), string.Empty+(int)seconds+"/200");
