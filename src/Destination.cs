@@ -18,9 +18,9 @@ public class Destination : MonoBehaviour {
 	GameObject passenger;
 	int money;
 	int gameover;
-	GameObject passemger;
+	GameObject passengerEnd;
 	public int previous;
-	bool bzy;
+	bool busy;
 	public GameObject indicate;
 	public GameObject[] Endingpoints;
 	public int totalpassengers;
@@ -32,11 +32,11 @@ public class Destination : MonoBehaviour {
 	int RemainingCustomer;
 	public Camera outsideCamera;
 	public Camera insidecamera;
-	bool inercamflag;
+	bool insideCameraHidden;
 	void Start()
 	{
 		cam = GameObject.Find ("Main Camera");
-		passemger  = GameObject.Find ("passengerEnd");
+		passengerEnd  = GameObject.Find ("passengerEnd");
 		startDetection = false;
 		start = Time.time;
 		loading1 = (Texture2D)Resources.Load("GamePlay/loading1",typeof(Texture2D));
@@ -59,10 +59,10 @@ public class Destination : MonoBehaviour {
 	float speed = 2.5f;
 	void Update () 
 	{
-		Vector3 backwad1 = transform.TransformDirection(Vector3.left);
+		Vector3 backward = transform.TransformDirection(Vector3.left);
 		// Casts two units along the car's local left; a stop counts only when its name matches and
 		// its right axis is within about 25 degrees of the car's (dot of at least 0.9).
-		if(Physics.Raycast(transform.position,backwad1,out hit2,2) && !GamePlayScript.isGamePaused){
+		if(Physics.Raycast(transform.position,backward,out hit2,2) && !GamePlayScript.isGamePaused){
 			for(int i = 0; i < Endingpoints.Length; i++)
 			{
 				if(hit2.collider.transform.name==Endingpoints[i].gameObject.name)
@@ -87,7 +87,7 @@ public class Destination : MonoBehaviour {
 			startDetection=false;
 		}
 		// Keeps the stop picked by Detection visible for as long as a passenger is aboard.
-		if(bzy){
+		if(busy){
 			Endingpoints[previous].SetActive(true);
 		}
 		// startime is set by OnGUI once the bar empties; while it stays true the car is locked
@@ -139,13 +139,13 @@ public class Destination : MonoBehaviour {
 						PlayerPrefs.SetString("UnlockFreePassengerMode","yes");
 						GameObject.FindGameObjectWithTag("GamePlay").GetComponent("GamePlayScript").SendMessage("SetGameOverWithCrash",1);
 					}
-					bzy = false;
+					busy = false;
 					// Restores the inside camera only if OnGUI hid it, so a player who was already
 					// on the outside view stays there.
-					if(inercamflag){
+					if(insideCameraHidden){
 
 						insidecamera.gameObject.SetActive(true);
-						inercamflag = false;
+						insideCameraHidden = false;
 					}
 					Endingpoints[previous].SetActive(false);
 				}}
@@ -190,11 +190,11 @@ public class Destination : MonoBehaviour {
 						}
 						GameObject.FindGameObjectWithTag("GamePlay").GetComponent("GamePlayScript").SendMessage("SetGameOverWithCrash",1);
 					}
-					bzy = false;
-					if(inercamflag){
+					busy = false;
+					if(insideCameraHidden){
 
 						insidecamera.gameObject.SetActive(true);
-						inercamflag = false;
+						insideCameraHidden = false;
 					}
 					Endingpoints[previous].SetActive(false);
 
@@ -212,7 +212,7 @@ public class Destination : MonoBehaviour {
 	}
 	public void setbzy(bool set)
 	{
-		bzy = set;
+		busy = set;
 	}
 	void OnGUI()
 	{
@@ -230,7 +230,7 @@ public class Destination : MonoBehaviour {
 			{
 				if(insidecamera.gameObject.activeSelf){
 					insidecamera.gameObject.SetActive(false);
-					inercamflag = true;
+					insideCameraHidden = true;
 				}
 				
 				startime = true;

@@ -53,9 +53,9 @@ public class Detection : MonoBehaviour {
 		{
 			this.warning.SetActive(true);
 		}
-		Vector3 backwad1 = transform.TransformDirection(Vector3.left);
+		Vector3 backward = transform.TransformDirection(Vector3.left);
 		if(!IsSeated && !GamePlayScript.isGamePaused){
-			if(Physics.Raycast(transform.position,backwad1,out hit,2)){
+			if(Physics.Raycast(transform.position,backward,out hit,2)){
 				for(int i = 0; i < Passengers.Length; i++)
 				{
 					if(hit.collider.transform.name==Passengers[i].gameObject.name)

@@ -8,9 +8,9 @@ public class DetectionCar : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
 	{
-		tarffic = GameObject.Find("tarffic");
+		traffic = GameObject.Find("tarffic");
 	}
-	GameObject tarffic;
+	GameObject traffic;
 	// Update is called once per frame
 	RaycastHit hit;
 	void Update () 

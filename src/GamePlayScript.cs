@@ -93,7 +93,7 @@ public class GamePlayScript : MonoBehaviour
 	AudioSource BackGroundMusic;
 	public AudioClip backGroundmusic;
 
-	GUIStyle myS ;
+	GUIStyle levelNameStyle ;
 	/// <summary>
 	/// Clears the static game-state flags, which outlive a scene reload. Must run after gameTimer
 	/// is created, since it resumes the timer in every mode except MaxEarning 2.
@@ -118,8 +118,8 @@ public class GamePlayScript : MonoBehaviour
 	void Start () 
 	{
 		MoPubAds.hideBanner();
-		myS =new GUIStyle(); 
-		myS.fontSize = 30;
+		levelNameStyle =new GUIStyle(); 
+		levelNameStyle.fontSize = 30;
 		soundButtonSprite2=Resources.Load("Main Menu/sound2",typeof(Sprite))as Sprite;
 		soundButtonSprite1=Resources.Load("Main Menu/sound1",typeof(Sprite))as Sprite;
 		// dialoguecheck starts true, so these pause-dialog handlers are wired once on each scene
@@ -648,9 +648,9 @@ public class GamePlayScript : MonoBehaviour
 	GameTimer CreateGameTimer(int delay_)
 	{
 		GameObject go=(GameObject)Instantiate(prefab_game_timer,Vector3.zero,Quaternion.identity);
-		GameTimer b=(GameTimer)go.GetComponent("GameTimer");
-		b.SetTimeDuration(delay_);
-		return b;
+		GameTimer timer=(GameTimer)go.GetComponent("GameTimer");
+		timer.SetTimeDuration(delay_);
+		return timer;
 	}
 	
 	void OnGUI()
@@ -659,7 +659,7 @@ public class GamePlayScript : MonoBehaviour
 		// Shows the scene name for roughly the first 35 frames after launch.
 		if(Time.frameCount<35)
 		{
-			GUI.Label(new Rect(Screen.width/2, Screen.height/7, 400, 200), Application.loadedLevelName,myS);
+			GUI.Label(new Rect(Screen.width/2, Screen.height/7, 400, 200), Application.loadedLevelName,levelNameStyle);
 		}
 		if(gamegui)
 		{

@@ -9,7 +9,7 @@ public class Susupension : MonoBehaviour
 	
 	private WheelHit wh;
 	
-	private Vector3 postion;
+	private Vector3 position;
 	
 	private void Start()
 	{
@@ -24,13 +24,13 @@ public class Susupension : MonoBehaviour
 		{
 			
 			// If Wheel collider hit ground then the  wheelmesh take up that value
-			postion = hit.point +Wheel.transform.up * 0.4f;
+			position = hit.point +Wheel.transform.up * 0.4f;
 		}
 		else
 		{
 			// If Wheel Collider hit that there is no surface then the mesh goes down
-			postion = Wheel.transform.position - Wheel.transform.up * 0.01f;
+			position = Wheel.transform.position - Wheel.transform.up * 0.01f;
 		}
-		WheelMesh.position = postion;
+		WheelMesh.position = position;
 	}
 }
